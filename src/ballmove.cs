@@ -138,32 +138,31 @@ public class ballmove : MonoBehaviour
 			}
 			else
 			{
-				rb.velocity = new Vector2(-8.5f, -8.5f);
+				rb.velocity = new Vector2(-8.5f, 8.5f);
 				rb.velocity += new Vector2(-2.5f, 0);
 			}
 		}
 
-		// These test the ball's own tag, not the collider's.
-		if (this.gameObject.CompareTag("up1blue"))
+		if (hit.gameObject.CompareTag("up1blue"))
 		{
 			rb.velocity = new Vector2(8, -8);
 			rb.velocity += new Vector2(2, -2);
 		}
 
-		if (this.gameObject.CompareTag("down1blue"))
+		if (hit.gameObject.CompareTag("down1blue"))
 		{
 			rb.velocity = new Vector2(8, 8);
 			rb.velocity += new Vector2(2, 2);
 		}
 
-		if (this.gameObject.CompareTag("up1red"))
+		if (hit.gameObject.CompareTag("up1red"))
 		{
 			rb.velocity = new Vector2(-8, -8);
 			rb.velocity += new Vector2(-2, -2);
 
 		}
 
-		if (this.gameObject.CompareTag("down1red"))
+		if (hit.gameObject.CompareTag("down1red"))
 		{
 			rb.velocity = new Vector2(-8, 8);
 			rb.velocity += new Vector2(-2, 2);
