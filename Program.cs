@@ -110,6 +110,7 @@ public static class Program
 			Make("MoreGames", 2, -1, 1, 1).AddComponent<MoreGames>();
 			Make("RateUs", 4, -1, 1, 1).AddComponent<RateUs1>().GameId = "com.example.paddleball";
 			GameObject dialog = Make("QuitDialog", 0, -3);
+			dialog.AddComponent<SpriteRenderer>().sprite = new Sprite { name = "Quit?" };
 			dialog.AddComponent<DialogOff>();
 			Make("Yes", -1, -3, 1, 1, parent: dialog.transform).AddComponent<quitYes>();
 			Make("No", 1, -3, 1, 1, parent: dialog.transform).AddComponent<quitNo>().quitDialogue = dialog;

@@ -52,8 +52,7 @@ public class GameTests
 	public void MusicToggleSwitchesAndIsKeptOnLoad()
 	{
 		Assert.Contains("Music=MusicOff", Do("click Music"));
-		Assert.False(AppController.isMusic);
-		Assert.False(Find("Music").GetComponent<AudioSource>().enabled);
+		Assert.False(AppController.isMusic || Find("Music").GetComponent<AudioSource>().enabled);
 		Assert.Contains("Music=MusicOn", Do("click Music"));
 		Assert.True(AppController.isMusic && Find("Music").GetComponent<AudioSource>().enabled);
 		string reload = Do("click Music", "click Play", "click Back");
@@ -114,15 +113,14 @@ public class GameTests
 	[Fact]
 	public void QuitDialogBlocksTheMenuUntilNoAndQuitsOnYes()
 	{
-		Assert.Contains("[MainMenu]", Do("click Exit"));
+		Assert.Contains("QuitDialog=Quit?", Do("click Exit"));
 		Assert.True(AppController._isDialog);
 		string ignored = Do("click Play", "click Music", "click Sound", "click MoreGames", "click RateUs");
 		Assert.DoesNotContain("scene", ignored);
 		Assert.DoesNotContain("open", ignored);
 		Assert.True(AppController.isMusic && AppController.isSound);
-		Do("click No");
+		Assert.DoesNotContain("QuitDialog", Do("click No"));
 		Assert.False(AppController._isDialog);
-		Assert.Null(Find("Yes"));
 		ballmove.player1 = ballmove.player2 = 4;
 		Assert.Contains("quit", Do("click Exit", "click Yes"));
 		Assert.True(Engine.quit);
