@@ -202,15 +202,19 @@ public class GameTests
 		}
 	}
 
+	// Plays into GamePlay, gives the player ten points, and returns what was printed.
+	string Win(ref int points)
+	{
+		string played = Do("click Play", "wait 0.02");
+		points = 10;
+		return played + Do("wait 0.04");
+	}
+
 	[Fact]
 	public void TenPointsLoadTheWinScene()
 	{
-		Do("click Play", "wait 0.02");
-		ballmove.player1 = 10;
-		Assert.Contains("scene P1wins", Do("wait 0.02"));
-		Do("click Play", "wait 0.02");
-		ballmove.player2 = 10;
-		Assert.Contains("scene P2wins", Do("wait 0.02"));
+		Assert.Contains("scene P1wins", Win(ref ballmove.player1));
+		Assert.Contains("scene P2wins", Win(ref ballmove.player2));
 	}
 
 	[Fact]
@@ -294,23 +298,17 @@ public class GameTests
 	[Fact]
 	public void WinMenuShowsLoopEndAdAndItsButtonsWork()
 	{
-		Do("click Play", "wait 0.02");
-		ballmove.player1 = 10;
-		Assert.Contains("AdMob interstitial\nCb Pangay failover Game LoopEnd", Do("wait 0.04"));
-		Assert.Contains("scene GamePlay", Do("click Play", "wait 0.02"));
-		ballmove.player1 = 10;
-		Assert.Contains("Chartboost interstitial at Game Loop End", Do("wait 0.04"));
+		Assert.Contains("AdMob interstitial\nCb Pangay failover Game LoopEnd", Win(ref ballmove.player1));
+		string again = Win(ref ballmove.player1);
+		Assert.Contains("scene GamePlay", again);
+		Assert.Contains("Chartboost interstitial at Game Loop End", again);
 		Assert.Contains("AdMob interstitial\nscene MainMenu", Do("click MainMenu"));
 	}
 
 	[Fact]
 	public void LoopEndAdInTheSecondWinScene()
 	{
-		Do("click Play", "wait 0.02");
-		ballmove.player2 = 10;
-		Assert.Contains("scene P2wins\nAdMob interstitial\nCb Pangay failover Game LoopEnd", Do("wait 0.04"));
-		Do("click Play", "wait 0.02");
-		ballmove.player2 = 10;
-		Assert.Contains("Chartboost interstitial at Game Loop End", Do("wait 0.04"));
+		Assert.Contains("scene P2wins\nAdMob interstitial\nCb Pangay failover Game LoopEnd", Win(ref ballmove.player2));
+		Assert.Contains("Chartboost interstitial at Game Loop End", Win(ref ballmove.player2));
 	}
 }
